@@ -134,7 +134,7 @@ public class Translate
             }
             preobj = curobj;
         }
-        if (table == null || part.name.Length == 0)
+        if (table == null)
         {
             return result;
         }
@@ -142,7 +142,7 @@ public class Translate
         // Side marker, as getRealString: a last 'L' or 'R' drops two characters, a last space one.
         string name = part.name;
         char ch = name[name.Length - 1];
-        if ((ch == 'L' || ch == 'R') && name.Length >= 2)
+        if (ch == 'L' || ch == 'R')
         {
             name = name.Substring(0, name.Length - 2);
         }
@@ -202,10 +202,6 @@ public class Translate
     /// </summary>
     private int Lookup(string[,] table, string name)
     {
-        if (name == null)
-        {
-            return -1;
-        }
         string lowname = name.ToLower();
         int i;
         for (i = 0; i < table.GetLength(0); i++)
