@@ -234,8 +234,8 @@ public class Session
         }
         if (ctrl)
             Input.keysHeld.Add(KeyCode.LeftControl);
-        Touches(Finger(0, point, Vector2.zero, TouchPhase.Began));
-        Touches(Finger(0, point, Vector2.zero, TouchPhase.Ended));
+        Touches(Finger(point, Vector2.zero, TouchPhase.Began));
+        Touches(Finger(point, Vector2.zero, TouchPhase.Ended));
         Input.touches = new Touch[0];
         Input.keysHeld.Clear();
         return "tapped " + (what.Length > 0 ? what + " at " : "") + point + (ctrl ? " with Left Control" : "");
@@ -271,12 +271,12 @@ public class Session
     string Drag(Vector2 from, Vector2 to)
     {
         Vector2 step = (to - from) * 0.1f;
-        Touches(Finger(0, from, Vector2.zero, TouchPhase.Began));
+        Touches(Finger(from, Vector2.zero, TouchPhase.Began));
         for (int i = 1; i <= 10; i++)
         {
-            Touches(Finger(0, from + step * i, step, TouchPhase.Moved));
+            Touches(Finger(from + step * i, step, TouchPhase.Moved));
         }
-        Touches(Finger(0, to, Vector2.zero, TouchPhase.Ended));
+        Touches(Finger(to, Vector2.zero, TouchPhase.Ended));
         Input.touches = new Touch[0];
         return "dragged from " + from + " to " + to;
     }
@@ -288,23 +288,23 @@ public class Session
         Vector2 apart = new Vector2(100, 0);
         Vector2 widen = new Vector2(spread / 20f, 0);
         Vector2 move = pan * 0.1f;
-        Touches(Finger(0, centre - apart, Vector2.zero, TouchPhase.Began), Finger(1, centre + apart, Vector2.zero, TouchPhase.Began));
+        Touches(Finger(centre - apart, Vector2.zero, TouchPhase.Began), Finger(centre + apart, Vector2.zero, TouchPhase.Began));
         for (int i = 1; i <= 10; i++)
         {
             Vector2 shift = move * i;
-            Touches(Finger(0, centre - apart - widen * i + shift, move - widen, TouchPhase.Moved),
-                    Finger(1, centre + apart + widen * i + shift, move + widen, TouchPhase.Moved));
+            Touches(Finger(centre - apart - widen * i + shift, move - widen, TouchPhase.Moved),
+                    Finger(centre + apart + widen * i + shift, move + widen, TouchPhase.Moved));
         }
         Vector2 end = move * 10;
-        Touches(Finger(0, centre - apart - widen * 10 + end, Vector2.zero, TouchPhase.Ended),
-                Finger(1, centre + apart + widen * 10 + end, Vector2.zero, TouchPhase.Ended));
+        Touches(Finger(centre - apart - widen * 10 + end, Vector2.zero, TouchPhase.Ended),
+                Finger(centre + apart + widen * 10 + end, Vector2.zero, TouchPhase.Ended));
         Input.touches = new Touch[0];
         return done;
     }
 
-    static Touch Finger(int id, Vector2 position, Vector2 delta, TouchPhase phase)
+    static Touch Finger(Vector2 position, Vector2 delta, TouchPhase phase)
     {
-        return new Touch { fingerId = id, position = position, deltaPosition = delta, phase = phase };
+        return new Touch { position = position, deltaPosition = delta, phase = phase };
     }
 
     static void Touches(params Touch[] touches)

@@ -95,7 +95,6 @@ namespace UnityEngine
     {
         public string text;
 
-        public GUIContent() { }
         public GUIContent(string text) { this.text = text; }
 
         public static GUIContent none { get { return new GUIContent(""); } }

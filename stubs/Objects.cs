@@ -217,8 +217,6 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public int childCount { get { return children.Count; } }
-
         public Transform FindChild(string name)
         {
             foreach (Transform t in children)
@@ -333,8 +331,6 @@ namespace UnityEngine
                 {
                     best = t;
                     hitInfo.collider = col;
-                    hitInfo.distance = t;
-                    hitInfo.point = ray.origin + ray.direction * t;
                 }
             }
             return hitInfo.collider != null;

@@ -26,7 +26,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         /// <summary>Pixels from the bottom left of the screen.</summary>
         public Vector2 position;
         public Vector2 deltaPosition;
