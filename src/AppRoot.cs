@@ -169,6 +169,8 @@ public class AppRoot : MonoBehaviour
     // save/load option
     string FileNameText = String.Empty;
     int SearchSelectedID = -1;
+    // The chosen result, kept until its system has loaded; the result list may change meanwhile.
+    string SearchSelectedName, SearchSelectedType;
     int numofSlots = 10;
     /// <summary>
     /// Display names for the save slots, one per line in index.dat. Unused slots keep the
@@ -673,8 +675,12 @@ public class AppRoot : MonoBehaviour
                     }
                 }
 
-                // A new AudioSource component is added on every press.
-                AudioSource myplayer = gameObject.AddComponent<AudioSource>();
+                // The AudioSource is added on the first press and reused after that.
+                AudioSource myplayer = gameObject.GetComponent<AudioSource>();
+                if (myplayer == null)
+                {
+                    myplayer = gameObject.AddComponent<AudioSource>();
+                }
                 myplayer.playOnAwake = false;
                 myplayer.clip = Resources.Load(path) as AudioClip;
                 myplayer.volume = 1.0f;
@@ -987,9 +993,9 @@ public class AppRoot : MonoBehaviour
 
         float mTouchSize;
 
-        // The close button is hidden while Loading is set, so the window cannot be dismissed
-        // partway through.
-        if (!Loading)
+        // The close button is hidden while Loading is set or a staged load runs, so the window
+        // cannot be dismissed partway through.
+        if (!Loading && mLoadIndex < 0)
         {
             if (GUI.Button(new Rect(Screen.width - boxwidth, 5, boxwidth, boxheight), mCloseIcon, "label"))
             {
@@ -1080,7 +1086,7 @@ public class AppRoot : MonoBehaviour
 
             // Turning a system on only starts the staged load by setting mLoadIndex to 0. The
             // parts appear over the following GUI calls. Turning it off drops any faded entries of
-            // that system first, then destroys its objects.
+            // that system first, then destroys its objects and ends a staged load still running.
             if (GUI.Button(new Rect(50, vstart - 10, HSpacing, HSpacing), imagename, "label"))
             {
                 whichSystem = 1;
@@ -1123,6 +1129,7 @@ public class AppRoot : MonoBehaviour
                 {
                     ClearTransObj("Circulatory");
                     UnLoadObjects();
+                    mLoadIndex = -1;
                 }
             }
 
@@ -1151,6 +1158,7 @@ public class AppRoot : MonoBehaviour
                 {
                     ClearTransObj("Digestive");
                     UnLoadObjects();
+                    mLoadIndex = -1;
                 }
             }
 
@@ -1179,6 +1187,7 @@ public class AppRoot : MonoBehaviour
                 {
                     ClearTransObj("Nervous");
                     UnLoadObjects();
+                    mLoadIndex = -1;
                 }
             }
 
@@ -1207,6 +1216,7 @@ public class AppRoot : MonoBehaviour
                 {
                     ClearTransObj("Respiratory");
                     UnLoadObjects();
+                    mLoadIndex = -1;
                 }
             }
 
@@ -1245,6 +1255,7 @@ public class AppRoot : MonoBehaviour
                     GenedrSwapped = false;
                     ClearTransObj("Urogenital");
                     UnLoadObjects();
+                    mLoadIndex = -1;
                 }
             }
 
@@ -1458,7 +1469,13 @@ public class AppRoot : MonoBehaviour
                 if (mLoadIndex > (mMaxIndex * 10))
                 {
                     // The head of the queue has finished loading. Start the next queued system, or
-                    // apply the saved view once the queue is empty.
+                    // apply the saved view once the queue is empty. A load started on another page
+                    // did not come from the queue and just ends here.
+                    if (LoadSystemIDs.Count == 0)
+                    {
+                        mLoadIndex = -1;
+                        return;
+                    }
                     LoadSystemIDs.RemoveAt(0);
                     if (LoadSystemIDs.Count == 0)
                     {
@@ -1482,9 +1499,9 @@ public class AppRoot : MonoBehaviour
                 mLoadIndex++;
                 if (mLoadIndex > (mMaxIndex * 10))
                 {
-                    // A load started by a gender swap did not come from the queue, so nothing is
-                    // removed from it.
-                    if (GenedrSwapped)
+                    // A load started by a gender swap or on another page did not come from the
+                    // queue, so nothing is removed from it.
+                    if (GenedrSwapped || LoadSystemIDs.Count == 0)
                     {
                         mLoadIndex = -1;
                         GenedrSwapped = false;
@@ -1575,8 +1592,10 @@ public class AppRoot : MonoBehaviour
                         if (GUI.Button(new Rect(5, 10 + (55 + vspace) * i, 90 + vspace, 50 + vspace), "go to", normalStyle5))
                         {
                             SearchSelectedID = i;
+                            SearchSelectedName = searchResults[i];
+                            SearchSelectedType = searchType[i];
                             // If the part's system is not loaded, this starts a load. Selection
-                            // then happens when the load completes below, using SearchSelectedID.
+                            // then happens when the load completes below, using the kept result.
                             SelectByName(searchResults[i], searchType[i]);
                         }
                     }
@@ -1605,7 +1624,7 @@ public class AppRoot : MonoBehaviour
                 if (mLoadIndex > (mMaxIndex * 10))
                 {
                     mLoadIndex = -1;
-                    SetSearchObject(searchResults[SearchSelectedID], searchType[SearchSelectedID]);
+                    SetSearchObject(SearchSelectedName, SearchSelectedType);
                 }
             }
 
@@ -1620,7 +1639,7 @@ public class AppRoot : MonoBehaviour
                 if (mLoadIndex > (mMaxIndex * 10))
                 {
                     mLoadIndex = -1;
-                    SetSearchObject(searchResults[SearchSelectedID], searchType[SearchSelectedID]);
+                    SetSearchObject(SearchSelectedName, SearchSelectedType);
                 }
             }
         }
@@ -3063,7 +3082,7 @@ public class AppRoot : MonoBehaviour
                 isLoaded = false;
             }
         }
-        else
+        else if (category != "S.")
         {
             mLoadIndex = -1;
             whichSystem = -1;
@@ -4280,9 +4299,7 @@ public class AppRoot : MonoBehaviour
         int i;
         if (mSelectedObject != null)
         {
-            // Only the first original material is restored, and it is applied as the single
-            // material.
-            mSelectedObject.renderer.material = oldMats[0];
+            mSelectedObject.renderer.materials = oldMats;
         }
 
         if (mSelectedObjectArray != null)

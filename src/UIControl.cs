@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine.UI;
 
 public class UIControl : MonoBehaviour 
@@ -11,6 +12,9 @@ public class UIControl : MonoBehaviour
 
 	private AppRoot approot;
 	private bool mShowQuitBox;
+	// Set when Exit shows the rating prompt, so that answering it quits. A prompt shown on
+	// resume only closes.
+	private bool mQuitAfterPrompt;
 	private bool mshowLangBox;
 	private int UseCount;
 	private int RateStatus;
@@ -229,16 +233,19 @@ public class UIControl : MonoBehaviour
 				// RATE 1 stops the prompt from ever showing again, because both triggers check
 				// RateStatus == 0.
 				PlayerPrefs.SetInt("RATE", 1);
+				RateStatus = 1;
 				mShowQuitBox = false;
 				PlayerPrefs.Save();
 				Application.OpenURL("market://details?id=com.example.anatomy3d");
-				Application.Quit();
+				if(mQuitAfterPrompt)
+					Application.Quit();
 			}
 			
 			if (GUI.Button(new Rect(Screen.width/2 + iconH, Screen.height/2 + iconH*2, ADW, iconH), mNOIcon, "label"))
 			{
 				mShowQuitBox = false;
-				Application.Quit();
+				if(mQuitAfterPrompt)
+					Application.Quit();
 			}
         }
 
@@ -577,6 +584,7 @@ public class UIControl : MonoBehaviour
 			
 			if(RateStatus == 0 && UseCount > 3)
 			{
+				mQuitAfterPrompt = true;
 				mShowQuitBox = true;
 			}
 			else
@@ -1020,22 +1028,21 @@ public class UIControl : MonoBehaviour
 		
 		//Get Rotation information
 		ii++;
-		// double.Parse uses the current culture, so these values depend on the device's decimal
-		// separator.
-		dPitch = double.Parse(strarr[ii]);
+		// The scene files write numbers with a point, so they are read the same on every device.
+		dPitch = double.Parse(strarr[ii], CultureInfo.InvariantCulture);
 		ii++;
-		dYaw = double.Parse(strarr[ii]);
+		dYaw = double.Parse(strarr[ii], CultureInfo.InvariantCulture);
 		ii++;
-		dRoll = double.Parse(strarr[ii]);
+		dRoll = double.Parse(strarr[ii], CultureInfo.InvariantCulture);
 		approot.mTransform.SetRotation(dPitch, dYaw, dRoll);
 		
 		//Get Camera Position
 		ii++;
-		dPitch = double.Parse(strarr[ii]);
+		dPitch = double.Parse(strarr[ii], CultureInfo.InvariantCulture);
 		ii++;
-		dYaw = double.Parse(strarr[ii]);
+		dYaw = double.Parse(strarr[ii], CultureInfo.InvariantCulture);
 		ii++;
-		dRoll = double.Parse(strarr[ii]);
+		dRoll = double.Parse(strarr[ii], CultureInfo.InvariantCulture);
 		approot.mTransform.SetCameraPosition(dPitch, dYaw, dRoll, sceneID);
 		
 

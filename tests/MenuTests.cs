@@ -1,3 +1,4 @@
+using System.Globalization;
 using Xunit;
 
 /// <summary>The start menu's jobs.</summary>
@@ -61,6 +62,22 @@ public class MenuTests : ViewerTest
     }
 
     [Fact]
+    public void PresetViewReadsItsNumbersAlikeWhereTheDecimalSeparatorIsAComma()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Do("press Brain", "frames 120");
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+        Assert.Contains("camera (0.0, 0.7, -1.5)", Model);
+    }
+
+    [Fact]
     public void EarHidesTheSkeletonAndShowsTheEar()
     {
         Do("press Ear");
@@ -92,13 +109,17 @@ public class MenuTests : ViewerTest
     }
 
     [Fact]
-    public void RatingPromptNoQuitsWithoutOpeningTheStore()
+    public void RatingPromptNoClosesItOnResumeAndQuitsAtExitWithoutOpeningTheStore()
     {
         for (int i = 0; i < 5; i++)
         {
             Do("resume");
         }
         Assert.Contains("needs your support", Screen);
+        Assert.DoesNotContain("the app quit", Do("click no"));
+        Assert.DoesNotContain("needs your support", Screen);
+
+        Do("press Exit");
         Assert.EndsWith("the app quit", Do("click no"));
         Assert.DoesNotContain("open URL", printed.ToString());
     }

@@ -190,8 +190,10 @@ public class RuleTests : ViewerTest
         {
             Do("resume");
         }
-        Do("click yes");
+        Assert.DoesNotContain("the app quit", Do("click yes"));
         Assert.Contains("RATE\t1", Prefs);
+        Do("resume");
+        Assert.False(Prompted, "prompt after the app was rated");
 
         Restart();
         for (int i = 0; i < 9; i++)

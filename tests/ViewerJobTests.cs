@@ -156,6 +156,21 @@ public class ViewerJobTests : ViewerTest
     }
 
     [Fact]
+    public void AStagedLoadKeepsTheBoxOpenEndsWhenUntickedAndMayFinishOnTheSettingsPage()
+    {
+        Do("press Skeleton", "click layer", "click unCheckedIcon 2", "frames 15");
+        Assert.DoesNotContain("closewide", Screen);
+        Do("click CheckedIcon", "frames 200");
+        Assert.DoesNotContain("Circulatory/", Model);
+
+        Do("click unCheckedIcon 1", "frames 3", "click option", "frames 100");
+        Do("click layer", "click unCheckedIcon 1", "frames 3", "click option", "frames 200");
+        Assert.Contains("closewide", Screen);
+        Assert.Contains("Muscular/leg/", Model);
+        Assert.Equal(16, Regex.Matches(Model, "Circulatory/").Count);
+    }
+
+    [Fact]
     public void UrogenitalSystemLoadsThePartsOfTheChosenGender()
     {
         Do("press Skeleton", "click layer", "drag 640 100 640 150", "click unCheckedIcon 6", "frames 60");
