@@ -721,12 +721,14 @@ public class AppRoot : MonoBehaviour
             }
         }
 
-        if (GUI.Button(new Rect(10, normboxheight + 20, bsize * 3 / 4, bsize * 3 / 4), mSearchIcon, "label"))
+        // Search, organ systems and quiz are hidden while a start from the menu loads, because
+        // only the page it opens takes each finished system off the load queue.
+        if (!Loading && GUI.Button(new Rect(10, normboxheight + 20, bsize * 3 / 4, bsize * 3 / 4), mSearchIcon, "label"))
         {
             mShowBox = true;
             mInfoMode = 3;
         }
-        if (GUI.Button(new Rect(10, bsize + normboxheight + 20, bsize * 3 / 4, bsize * 3 / 4), mMoreIcon, "label"))
+        if (!Loading && GUI.Button(new Rect(10, bsize + normboxheight + 20, bsize * 3 / 4, bsize * 3 / 4), mMoreIcon, "label"))
         {
             More();
         }
@@ -739,7 +741,7 @@ public class AppRoot : MonoBehaviour
         {
             ShowInfo();
         }
-        if (GUI.Button(new Rect(10, bsize * 4 + 20 + normboxheight, bsize * 3 / 4, bsize * 3 / 4), mQuizIcon, "label"))
+        if (!Loading && GUI.Button(new Rect(10, bsize * 4 + 20 + normboxheight, bsize * 3 / 4, bsize * 3 / 4), mQuizIcon, "label"))
         {
             QuizSelection();
         }

@@ -52,7 +52,9 @@ public class MenuTests : ViewerTest
     [InlineData("Foot", "Skeletal/foot/Tarsals L: Bone", "Circulatory/c. lower limb/Femoral artery L: Organ", "Radial artery L", "(0.0, -0.6, -1.8)")]
     public void PresetViewLoadsItsSystemsThenKeepsFadesAndHidesItsParts(string label, string kept, string keptOrFaded, string hidden, string camera)
     {
-        Do("press " + label, "frames 120");
+        Do("press " + label, "frames 5");
+        Assert.DoesNotContain("\"layer\"", Screen);
+        Do("frames 115");
         string model = Model;
         Assert.Contains(kept, model);
         Assert.Contains(keptOrFaded, model);
