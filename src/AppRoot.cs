@@ -187,7 +187,7 @@ public class AppRoot : MonoBehaviour
     /// True when the urogenital system is being reloaded only because the gender changed. That load
     /// must not take an entry from LoadSystemIDs.
     /// </summary>
-    bool GenedrSwapped = false;
+    bool GenderSwapped = false;
 
     // Quiz option
     bool QuizMode = false;
@@ -380,7 +380,7 @@ public class AppRoot : MonoBehaviour
 
         // save/load option
         LoadSystemIDs = new List<int>();
-        GenedrSwapped = false;
+        GenderSwapped = false;
 
         FileNameText = string.Empty;
         numofSlots = 10;
@@ -1034,8 +1034,8 @@ public class AppRoot : MonoBehaviour
             {
                 mInfoHeight = Screen.height / 2 - 35;
             }
-            Rect contentRcet2 = new Rect(0, 0, mTouchSize, mInfoHeight);
-            scrollPosition = GUI.BeginScrollView(new Rect(2, boxheight + 5, Screen.width, Screen.height / 2 - (boxheight + 5)), scrollPosition, contentRcet2);
+            Rect contentRect2 = new Rect(0, 0, mTouchSize, mInfoHeight);
+            scrollPosition = GUI.BeginScrollView(new Rect(2, boxheight + 5, Screen.width, Screen.height / 2 - (boxheight + 5)), scrollPosition, contentRect2);
             GUI.Label(new Rect(0, 0, mTouchSize, mInfoHeight), mdetail, normalStyle3);
             GUI.EndScrollView();
         }
@@ -1071,8 +1071,8 @@ public class AppRoot : MonoBehaviour
             normalStyle.fontSize = 30;
             // Content height for six rows: rows 0 to 5 are spaced VSpacing apart.
             mInfoHeight = vstart + 10 + VSpacing * 5;
-            Rect contentRcet = new Rect(0, 0, mTouchSize, mInfoHeight);
-            scrollPosition = GUI.BeginScrollView(new Rect(2, vstart, Screen.width, Screen.height / 2 - vstart), scrollPosition, contentRcet);
+            Rect contentRect = new Rect(0, 0, mTouchSize, mInfoHeight);
+            scrollPosition = GUI.BeginScrollView(new Rect(2, vstart, Screen.width, Screen.height / 2 - vstart), scrollPosition, contentRect);
             vstart -= 45;
 
             if (!mMuscleSystemLoad)
@@ -1254,7 +1254,7 @@ public class AppRoot : MonoBehaviour
                 else
                 {
                     // A manual unload ends any reload caused by a gender swap.
-                    GenedrSwapped = false;
+                    GenderSwapped = false;
                     ClearTransObj("Urogenital");
                     UnLoadObjects();
                     mLoadIndex = -1;
@@ -1339,7 +1339,7 @@ public class AppRoot : MonoBehaviour
             }
 
 
-            GUI.Label(new Rect(50, vstart, 200, 30 + dv), langinfo.gendergnames[mLang], headerStyle);
+            GUI.Label(new Rect(50, vstart, 200, 30 + dv), langinfo.gendernames[mLang], headerStyle);
             if (!mGender)
             {
                 imagename = mUnCheckedIcon;
@@ -1350,7 +1350,7 @@ public class AppRoot : MonoBehaviour
             }
             GUI.Label(new Rect(50 + dv + 60, vstart + 40 + dv, 300, 45), langinfo.malenames[mLang], labelStyle);
             // Switching gender while urogenital is shown destroys the current set and loads the
-            // other one. GenedrSwapped keeps that reload out of the save-slot load queue.
+            // other one. GenderSwapped keeps that reload out of the save-slot load queue.
             if (GUI.Button(new Rect(50, vstart + 30 + dv, dh, dh), imagename, "label"))
             {
                 if (!mGender)
@@ -1359,7 +1359,7 @@ public class AppRoot : MonoBehaviour
                     mGender = true;
                     if (mUroSystemLoad)
                     {
-                        GenedrSwapped = true;
+                        GenderSwapped = true;
                         ClearTransObj("Urogenital");
                         UnLoadObjects();
                         mLoadIndex = 0;
@@ -1385,7 +1385,7 @@ public class AppRoot : MonoBehaviour
                     mGender = false;
                     if (mUroSystemLoad)
                     {
-                        GenedrSwapped = true;
+                        GenderSwapped = true;
                         ClearTransObj("Urogenital");
                         UnLoadObjects();
                         mLoadIndex = 0;
@@ -1428,9 +1428,9 @@ public class AppRoot : MonoBehaviour
 
             vstart += 120;
             mInfoHeight = 600;
-            Rect contentRcet = new Rect(0, 0, 240, mInfoHeight);
+            Rect contentRect = new Rect(0, 0, 240, mInfoHeight);
 
-            scrollPosition = GUI.BeginScrollView(new Rect(2, vstart + dv * 3, 270, Screen.height / 2 - vstart), scrollPosition, contentRcet);
+            scrollPosition = GUI.BeginScrollView(new Rect(2, vstart + dv * 3, 270, Screen.height / 2 - vstart), scrollPosition, contentRect);
             for (int i = 0; i < numofSlots; i++)
             {
                 if (ViewSelectedID == i)
@@ -1503,10 +1503,10 @@ public class AppRoot : MonoBehaviour
                 {
                     // A load started by a gender swap or on another page did not come from the
                     // queue, so nothing is removed from it.
-                    if (GenedrSwapped || LoadSystemIDs.Count == 0)
+                    if (GenderSwapped || LoadSystemIDs.Count == 0)
                     {
                         mLoadIndex = -1;
-                        GenedrSwapped = false;
+                        GenderSwapped = false;
                     }
                     else
                     {
@@ -1583,9 +1583,9 @@ public class AppRoot : MonoBehaviour
                 if (cnt > 0)
                 {
                     mInfoHeight = (cnt + 1) * 55;
-                    Rect contentRcet = new Rect(0, 0, Screen.width - 50, mInfoHeight);
+                    Rect contentRect = new Rect(0, 0, Screen.width - 50, mInfoHeight);
 
-                    scrollPosition = GUI.BeginScrollView(new Rect(2, vstart + 40, Screen.width, Screen.height / 2 - vstart), scrollPosition, contentRcet);
+                    scrollPosition = GUI.BeginScrollView(new Rect(2, vstart + 40, Screen.width, Screen.height / 2 - vstart), scrollPosition, contentRect);
                     for (i = 0; i < cnt; i++)
                     {
 
@@ -1650,7 +1650,7 @@ public class AppRoot : MonoBehaviour
             // The quiz systems are listed in this order, and QuizSystemID indexes it. It must
             // match the QuizData region arrays picked below and the system ID passed to
             // TranslateQuizName.
-            string[] sytemname = { "Skeletal", "Muscular", "Circulatory", "Nervous" };
+            string[] systemname = { "Skeletal", "Muscular", "Circulatory", "Nervous" };
             mBoxTitle = langinfo.quizselectnames[mLang];
 
             int cnt, i;
@@ -1703,14 +1703,14 @@ public class AppRoot : MonoBehaviour
                     // True means the system must be loaded first. StartQuiz is then called when
                     // the staged load below finishes. Skeletal is always present, so it starts at
                     // once.
-                    bool tflag = SetSystemQuiz(sytemname[QuizSystemID]);
+                    bool tflag = SetSystemQuiz(systemname[QuizSystemID]);
                     if (!tflag)
                     {
-                        StartQuiz(sytemname[QuizSystemID]);
+                        StartQuiz(systemname[QuizSystemID]);
                     }
                 }
             }
-            for (i = 0; i < sytemname.Length; i++)
+            for (i = 0; i < systemname.Length; i++)
             {
                 if (QuizSystemID == i)
                 {
@@ -1720,7 +1720,7 @@ public class AppRoot : MonoBehaviour
                 {
                     GUI.color = Color.gray;
                 }
-                if (GUI.Button(new Rect(10, vstart + vdisp + 60 + (55 + vdisp) * i, 190 + vdisp * 4, 50 + vdisp), sytemname[i], normalStyle5))
+                if (GUI.Button(new Rect(10, vstart + vdisp + 60 + (55 + vdisp) * i, 190 + vdisp * 4, 50 + vdisp), systemname[i], normalStyle5))
                 {
                     QuizSystemID = i;
                 }
@@ -1756,9 +1756,9 @@ public class AppRoot : MonoBehaviour
 
             vstart += 50;
             mInfoHeight = 60 * cnt;
-            Rect contentRcet = new Rect(0, 0, 240, mInfoHeight);
+            Rect contentRect = new Rect(0, 0, 240, mInfoHeight);
 
-            scrollPosition = GUI.BeginScrollView(new Rect(210 + vdisp * 4, vstart + 10 + vdisp, 270 + vdisp * 4, 220 + 10 * vdisp), scrollPosition, contentRcet);
+            scrollPosition = GUI.BeginScrollView(new Rect(210 + vdisp * 4, vstart + 10 + vdisp, 270 + vdisp * 4, 220 + 10 * vdisp), scrollPosition, contentRect);
             for (i = 0; i < cnt; i++)
             {
                 if (QuizRegionID == i)
@@ -1796,7 +1796,7 @@ public class AppRoot : MonoBehaviour
                 if (mLoadIndex > (mMaxIndex * 10))
                 {
                     mLoadIndex = -1;
-                    StartQuiz(sytemname[QuizSystemID]);
+                    StartQuiz(systemname[QuizSystemID]);
                 }
             }
 
@@ -1811,7 +1811,7 @@ public class AppRoot : MonoBehaviour
                 if (mLoadIndex > (mMaxIndex * 10))
                 {
                     mLoadIndex = -1;
-                    StartQuiz(sytemname[QuizSystemID]);
+                    StartQuiz(systemname[QuizSystemID]);
                 }
             }
         }
@@ -1880,16 +1880,16 @@ public class AppRoot : MonoBehaviour
             // Fixed content height that matches the last help section, which starts at 1445 and is
             // 150 pixels tall.
             mInfoHeight = 1540;
-            Rect contentRcet = new Rect(0, 0, mTouchSize, mInfoHeight);
+            Rect contentRect = new Rect(0, 0, mTouchSize, mInfoHeight);
 
-            scrollPosition = GUI.BeginScrollView(new Rect(2, 45, Screen.width, Screen.height / 2 - 45), scrollPosition, contentRcet);
+            scrollPosition = GUI.BeginScrollView(new Rect(2, 45, Screen.width, Screen.height / 2 - 45), scrollPosition, contentRect);
 
             GUI.Label(new Rect(10, 5, mTouchSize, vdisp), langinfo.touchnames[mLang], normalStyle4);
 
             GUI.Box(new Rect(10, 45, 150, 360), mHelpTouchIcon, "label");
             GUI.Label(new Rect(180, 55, Screen.width - 200, 45), langinfo.selectnames[mLang], normalStyle5);
             GUI.Label(new Rect(180, 135, Screen.width - 200, 45), langinfo.rotatenames[mLang], normalStyle5);
-            GUI.Label(new Rect(180, 215, Screen.width - 200, 45), langinfo.zoomames[mLang], normalStyle5);
+            GUI.Label(new Rect(180, 215, Screen.width - 200, 45), langinfo.zoomnames[mLang], normalStyle5);
             GUI.Label(new Rect(180, 295, Screen.width - 200, 45), langinfo.pannames[mLang], normalStyle5);
 
             GUI.Label(new Rect(10, 345, mTouchSize, vdisp), langinfo.sidenames[mLang], normalStyle4);
@@ -3253,7 +3253,7 @@ public class AppRoot : MonoBehaviour
     /// system if needed. Returns true while a load is pending, and StartQuiz must then wait for it
     /// to finish.
     /// </summary>
-    bool SetSystemQuiz(string sytemName)
+    bool SetSystemQuiz(string systemName)
     {
         bool tflag = false;
         if (mMuscleSystemLoad)
@@ -3299,11 +3299,11 @@ public class AppRoot : MonoBehaviour
         }
 
 
-        if (sytemName == "Skeletal")
+        if (systemName == "Skeletal")
         {
             tflag = false;
         }
-        else if (sytemName == "Muscular")
+        else if (systemName == "Muscular")
         {
             mMuscleSystemLoad = true;
             mLoadIndex = 0;
@@ -3311,7 +3311,7 @@ public class AppRoot : MonoBehaviour
             whichSystem = 1;
             tflag = true;
         }
-        else if (sytemName == "Circulatory")
+        else if (systemName == "Circulatory")
         {
             mCirSystemLoad = true;
             mLoadIndex = 0;
@@ -3319,7 +3319,7 @@ public class AppRoot : MonoBehaviour
             whichSystem = 2;
             tflag = true;
         }
-        else if (sytemName == "Nervous")
+        else if (systemName == "Nervous")
         {
             mNevSystemLoad = true;
             mLoadIndex = 0;
@@ -3336,7 +3336,7 @@ public class AppRoot : MonoBehaviour
     /// is framed on what remains, and the first question is shown. QuizRegionID must be a valid
     /// index in the system's region arrays.
     /// </summary>
-    void StartQuiz(string sytemName)
+    void StartQuiz(string systemName)
     {
         string tstrarray;
 
@@ -3354,7 +3354,7 @@ public class AppRoot : MonoBehaviour
         ResetObject();
 
         // Load selected var
-        if (sytemName == "Skeletal")
+        if (systemName == "Skeletal")
         {
             tstrarray = quizinfo.skeletalData[QuizRegionID];
             tNameList = tstrarray.Split(new char[] { ',' });
@@ -3372,7 +3372,7 @@ public class AppRoot : MonoBehaviour
             }
         }
 
-        if (sytemName == "Muscular")
+        if (systemName == "Muscular")
         {
             tstrarray = quizinfo.muscularData[QuizRegionID];
             tNameList = tstrarray.Split(new char[] { ',' });
@@ -3387,7 +3387,7 @@ public class AppRoot : MonoBehaviour
                 QuizNames = tstrarray.Split(new char[] { ',' });
             }
         }
-        if (sytemName == "Circulatory")
+        if (systemName == "Circulatory")
         {
             tstrarray = quizinfo.CirculatoryData[QuizRegionID];
             tNameList = tstrarray.Split(new char[] { ',' });
@@ -3410,7 +3410,7 @@ public class AppRoot : MonoBehaviour
                 QuizNames = tstrarray.Split(new char[] { ',' });
             }
         }
-        if (sytemName == "Nervous")
+        if (systemName == "Nervous")
         {
             tstrarray = quizinfo.NervousData[QuizRegionID];
             tNameList = tstrarray.Split(new char[] { ',' });
@@ -3431,7 +3431,7 @@ public class AppRoot : MonoBehaviour
 
         // Get childern list of object
 
-        catobj = mGORoot.transform.FindChild(sytemName).gameObject;
+        catobj = mGORoot.transform.FindChild(systemName).gameObject;
 
         Transform[] trs = catobj.GetComponentsInChildren<Transform>();
         foreach (Transform t in trs)
@@ -3844,7 +3844,7 @@ public class AppRoot : MonoBehaviour
             if (found >= 0)
             {
                 mBoxTitle = llist[found];
-                mdetail = boneinfo.deltails[found];
+                mdetail = boneinfo.details[found];
                 return;
             }
 
@@ -3863,7 +3863,7 @@ public class AppRoot : MonoBehaviour
             if (found >= 0)
             {
                 mBoxTitle = llist[found];
-                mdetail = boneinfo.deltails[found];
+                mdetail = boneinfo.details[found];
                 return;
             }
         }
@@ -3890,7 +3890,7 @@ public class AppRoot : MonoBehaviour
             if (found >= 0)
             {
                 mBoxTitle = llist[found];
-                mdetail = muscleinfo.deltails[found];
+                mdetail = muscleinfo.details[found];
                 return;
             }
 
@@ -3918,7 +3918,7 @@ public class AppRoot : MonoBehaviour
             if (found >= 0)
             {
                 mBoxTitle = llist[found];
-                mdetail = organinfo.deltails[found];
+                mdetail = organinfo.details[found];
                 return;
             }
 
@@ -3956,7 +3956,7 @@ public class AppRoot : MonoBehaviour
             if (found >= 0)
             {
                 mBoxTitle = llist[found];
-                mdetail = organinfo.deltails[found];
+                mdetail = organinfo.details[found];
                 return;
             }
 
@@ -3974,7 +3974,7 @@ public class AppRoot : MonoBehaviour
             if (found >= 0)
             {
                 mBoxTitle = llist[found];
-                mdetail = organinfo.deltails[found];
+                mdetail = organinfo.details[found];
                 return;
             }
         }

@@ -1,6 +1,6 @@
 /// <summary>
 /// Names and English descriptions of the bones in the skeleton model. names[i] is described by
-/// deltails[i]; names carry no side marker.
+/// details[i]; names carry no side marker.
 /// </summary>
 public class BoneData
 {
@@ -22,7 +22,7 @@ public class BoneData
         "Tarsals"
     };
 
-    public string[] deltails = {
+    public string[] details = {
         "The cranium is the part of the skull that encloses and protects the brain.",
         "The seven cervical vertebrae form the neck and carry the head.",
         "The sternum is the flat breastbone at the front of the chest.",

@@ -18,7 +18,7 @@ public class LangData
     public string[] urosysnames = { "Urogenital system", "Système urogénital", "Sistema urogenital", "Urogenitalsystem" };
 
     // Settings page
-    public string[] gendergnames = { "Gender", "Sexe", "Sexo", "Geschlecht" };
+    public string[] gendernames = { "Gender", "Sexe", "Sexo", "Geschlecht" };
     public string[] malenames = { "Male", "Homme", "Hombre", "Mann" };
     public string[] femalenames = { "Female", "Femme", "Mujer", "Frau" };
     public string[] loadsavenames = { "Save and load", "Enregistrer et charger", "Guardar y cargar", "Speichern und Laden" };
@@ -42,7 +42,7 @@ public class LangData
         "Faites glisser un doigt pour tourner le modèle.",
         "Desliza un dedo para girar el modelo.",
         "Ziehen Sie mit einem Finger, um das Modell zu drehen." };
-    public string[] zoomames = {
+    public string[] zoomnames = {
         "Pinch with two fingers to zoom in and out.",
         "Pincez avec deux doigts pour zoomer.",
         "Pellizca con dos dedos para acercar o alejar.",

@@ -1,6 +1,6 @@
 /// <summary>
 /// Names and English descriptions of the muscles in the muscle models. names[i] is described by
-/// deltails[i]; names carry no side marker.
+/// details[i]; names carry no side marker.
 /// </summary>
 public class MuscleData
 {
@@ -20,7 +20,7 @@ public class MuscleData
         "Pectoralis major"
     };
 
-    public string[] deltails = {
+    public string[] details = {
         "The rectus abdominis bends the trunk forward. It forms the six-pack.",
         "The latissimus dorsi is the broad muscle of the back. It pulls the arm down and back.",
         "The frontalis raises the eyebrows and wrinkles the forehead.",

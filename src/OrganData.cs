@@ -1,7 +1,7 @@
 /// <summary>
 /// Names and English descriptions of the parts of every system other than the skeleton and the
 /// muscles: circulatory, digestive, nervous, respiratory, both urogenital sets and the ear.
-/// names[i] is described by deltails[i]; names carry no side marker.
+/// names[i] is described by details[i]; names carry no side marker.
 /// </summary>
 public class OrganData
 {
@@ -55,7 +55,7 @@ public class OrganData
         "Cochlea"
     };
 
-    public string[] deltails = {
+    public string[] details = {
         "The common carotid artery carries blood up the neck to the head.",
         "The aortic arch leaves the heart and sends branches to the head and arms.",
         "The thoracic aorta carries blood down through the chest.",
