@@ -993,7 +993,7 @@ public class AppRoot : MonoBehaviour
         titleStyle.normal.textColor = Color.yellow;
         titleStyle.alignment = TextAnchor.MiddleCenter;
 
-        float mTouchSize;
+        float contentWidth;
 
         // The close button is hidden while Loading is set or a staged load runs, so the window
         // cannot be dismissed partway through.
@@ -1010,7 +1010,7 @@ public class AppRoot : MonoBehaviour
         }
         GUI.Label(new Rect(40, 0, Screen.width - 80, boxheight), mBoxTitle, titleStyle);
 
-        mTouchSize = Screen.width - 19.0f;
+        contentWidth = Screen.width - 19.0f;
         if (mInfoMode == 0)
         {
             if (GUI.Button(new Rect(5, 5, boxheight, boxheight), mFontInIcon, "label"))
@@ -1029,14 +1029,14 @@ public class AppRoot : MonoBehaviour
             GUIContent gContent = new GUIContent(mdetail);
             // The scroll area is at least the visible window height, so short texts still fill the
             // panel.
-            mInfoHeight = normalStyle3.CalcHeight(gContent, mTouchSize);
+            mInfoHeight = normalStyle3.CalcHeight(gContent, contentWidth);
             if (mInfoHeight < Screen.height / 2 - 35)
             {
                 mInfoHeight = Screen.height / 2 - 35;
             }
-            Rect contentRect2 = new Rect(0, 0, mTouchSize, mInfoHeight);
+            Rect contentRect2 = new Rect(0, 0, contentWidth, mInfoHeight);
             scrollPosition = GUI.BeginScrollView(new Rect(2, boxheight + 5, Screen.width, Screen.height / 2 - (boxheight + 5)), scrollPosition, contentRect2);
-            GUI.Label(new Rect(0, 0, mTouchSize, mInfoHeight), mdetail, normalStyle3);
+            GUI.Label(new Rect(0, 0, contentWidth, mInfoHeight), mdetail, normalStyle3);
             GUI.EndScrollView();
         }
 
@@ -1071,7 +1071,7 @@ public class AppRoot : MonoBehaviour
             normalStyle.fontSize = 30;
             // Content height for six rows: rows 0 to 5 are spaced VSpacing apart.
             mInfoHeight = vstart + 10 + VSpacing * 5;
-            Rect contentRect = new Rect(0, 0, mTouchSize, mInfoHeight);
+            Rect contentRect = new Rect(0, 0, contentWidth, mInfoHeight);
             scrollPosition = GUI.BeginScrollView(new Rect(2, vstart, Screen.width, Screen.height / 2 - vstart), scrollPosition, contentRect);
             vstart -= 45;
 
@@ -1876,15 +1876,15 @@ public class AppRoot : MonoBehaviour
                 normalStyle7.fontSize = 30;
             }
 
-            mTouchSize = Screen.width - 20.0f;
+            contentWidth = Screen.width - 20.0f;
             // Fixed content height that matches the last help section, which starts at 1445 and is
             // 150 pixels tall.
             mInfoHeight = 1540;
-            Rect contentRect = new Rect(0, 0, mTouchSize, mInfoHeight);
+            Rect contentRect = new Rect(0, 0, contentWidth, mInfoHeight);
 
             scrollPosition = GUI.BeginScrollView(new Rect(2, 45, Screen.width, Screen.height / 2 - 45), scrollPosition, contentRect);
 
-            GUI.Label(new Rect(10, 5, mTouchSize, vdisp), langinfo.touchnames[mLang], normalStyle4);
+            GUI.Label(new Rect(10, 5, contentWidth, vdisp), langinfo.touchnames[mLang], normalStyle4);
 
             GUI.Box(new Rect(10, 45, 150, 360), mHelpTouchIcon, "label");
             GUI.Label(new Rect(180, 55, Screen.width - 200, 45), langinfo.selectnames[mLang], normalStyle5);
@@ -1892,7 +1892,7 @@ public class AppRoot : MonoBehaviour
             GUI.Label(new Rect(180, 215, Screen.width - 200, 45), langinfo.zoomnames[mLang], normalStyle5);
             GUI.Label(new Rect(180, 295, Screen.width - 200, 45), langinfo.pannames[mLang], normalStyle5);
 
-            GUI.Label(new Rect(10, 345, mTouchSize, vdisp), langinfo.sidenames[mLang], normalStyle4);
+            GUI.Label(new Rect(10, 345, contentWidth, vdisp), langinfo.sidenames[mLang], normalStyle4);
 
             GUI.Label(new Rect(10, 395, 45, 45), mBackIcon, "label");
             GUI.Label(new Rect(10, 445, 45, 45), mSolidIcon, "label");
@@ -1916,13 +1916,13 @@ public class AppRoot : MonoBehaviour
             GUI.Label(new Rect(80, 760, Screen.width - 100, 70), langinfo.infonames[mLang], normalStyle6);
             GUI.Label(new Rect(80, 810, Screen.width - 100, 70), langinfo.quizdesnames[mLang], normalStyle6);
 
-            GUI.Label(new Rect(10, 870, mTouchSize, vdisp), langinfo.loadsavenames[mLang], normalStyle4);
+            GUI.Label(new Rect(10, 870, contentWidth, vdisp), langinfo.loadsavenames[mLang], normalStyle4);
             GUI.Label(new Rect(10, 910, Screen.width - 40, 170), langinfo.loadsavedesnames[mLang], normalStyle6);
 
-            GUI.Label(new Rect(10, 1090, mTouchSize, vdisp), langinfo.quiznames[mLang], normalStyle4);
+            GUI.Label(new Rect(10, 1090, contentWidth, vdisp), langinfo.quiznames[mLang], normalStyle4);
             GUI.Label(new Rect(10, 1130, Screen.width - 40, 260), langinfo.quizlongnames[mLang], normalStyle6);
 
-            GUI.Label(new Rect(10, 1400, mTouchSize, vdisp), langinfo.groupnames[mLang], normalStyle4);
+            GUI.Label(new Rect(10, 1400, contentWidth, vdisp), langinfo.groupnames[mLang], normalStyle4);
             GUI.Label(new Rect(10, 1445, Screen.width - 40, 150), langinfo.groupdesnames[mLang], normalStyle6);
 
             GUI.EndScrollView();
@@ -2084,7 +2084,7 @@ public class AppRoot : MonoBehaviour
     {
         int i;
         GameObject catobj;
-        string stemp;
+        string slotFile;
 
         if (ViewSelectedID < 0)
         {
@@ -2099,10 +2099,10 @@ public class AppRoot : MonoBehaviour
         StreamWriter saveWriter = new StreamWriter(saveDir + "//index.dat");
 
         // Changed name version input
-        string searchText = "empty" + ViewSelectedID;
+        string emptyName = "empty" + ViewSelectedID;
         // A slot still named with its "emptyN" placeholder is renamed to "slotN" when first saved,
         // so it no longer reads as unused.
-        if (saveNames[ViewSelectedID] == searchText)
+        if (saveNames[ViewSelectedID] == emptyName)
         {
             saveNames[ViewSelectedID] = "slot" + ViewSelectedID;
             FileNameText = saveNames[ViewSelectedID];
@@ -2116,15 +2116,15 @@ public class AppRoot : MonoBehaviour
 
         // Writing data
 
-        stemp = "Slot" + ViewSelectedID;
+        slotFile = "Slot" + ViewSelectedID;
 
-        t = new FileInfo(saveDir + "//" + stemp);
+        t = new FileInfo(saveDir + "//" + slotFile);
         if (t.Exists)
         {
             t.Delete();
         }
 
-        saveWriter = new StreamWriter(saveDir + "//" + stemp);
+        saveWriter = new StreamWriter(saveDir + "//" + slotFile);
 
         // Scene setting 
         mTransform.SaveTransform(saveWriter);
@@ -2232,8 +2232,8 @@ public class AppRoot : MonoBehaviour
     void CheckLoadSystems()
     {
         int i, j, currsys;
-        bool tflag = false;
-        string stemp, line;
+        bool found = false;
+        string slotFile, line;
 
         if (ViewSelectedID < 0)
         {
@@ -2241,13 +2241,13 @@ public class AppRoot : MonoBehaviour
         }
         LoadSystemIDs.Clear();
         List<int> SavedSystems = new List<int>();
-        stemp = "Slot" + ViewSelectedID;
-        FileInfo t = new FileInfo(saveDir + "//" + stemp);
+        slotFile = "Slot" + ViewSelectedID;
+        FileInfo t = new FileInfo(saveDir + "//" + slotFile);
         if (!t.Exists)
         {
             return;
         }
-        StreamReader loadReader = new StreamReader(saveDir + "//" + stemp);
+        StreamReader loadReader = new StreamReader(saveDir + "//" + slotFile);
         line = loadReader.ReadLine();
         if (line != "SCENE_SETTING")
         {
@@ -2345,12 +2345,12 @@ public class AppRoot : MonoBehaviour
             }
             if (line == "Urogenital")
             {
-                string objname = loadReader.ReadLine();
-                if (objname == "Male")
+                string gender = loadReader.ReadLine();
+                if (gender == "Male")
                 {
                     mGender = true;
                 }
-                if (objname == "Female")
+                if (gender == "Female")
                 {
                     mGender = false;
                 }
@@ -2428,17 +2428,17 @@ public class AppRoot : MonoBehaviour
                     }
 
                     whichSystem = currsys;
-                    tflag = false;
+                    found = false;
                     for (j = 0; j < SavedSystems.Count; j++)
                     {
 
                         if (whichSystem == SavedSystems[j])
                         {
-                            tflag = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!tflag)
+                    if (!found)
                     {
                         if (whichSystem == 1)
                         {
@@ -2489,16 +2489,16 @@ public class AppRoot : MonoBehaviour
             }
 
             whichSystem = currsys;
-            tflag = false;
+            found = false;
             for (j = 0; j < SavedSystems.Count; j++)
             {
                 if (whichSystem == SavedSystems[j])
                 {
-                    tflag = true;
+                    found = true;
                     break;
                 }
             }
-            if (!tflag)
+            if (!found)
             {
                 if (whichSystem == 1)
                 {
@@ -2640,17 +2640,17 @@ public class AppRoot : MonoBehaviour
     void LoadData()
     {
         GameObject catobj;
-        string stemp, line;
-        bool tflag = false;
+        string slotFile, line;
+        bool eof = false;
 
         if (ViewSelectedID < 0)
         {
             return;
         }
 
-        stemp = "Slot" + ViewSelectedID;
+        slotFile = "Slot" + ViewSelectedID;
 
-        FileInfo t = new FileInfo(saveDir + "//" + stemp);
+        FileInfo t = new FileInfo(saveDir + "//" + slotFile);
         if (!t.Exists)
         {
             return;
@@ -2659,7 +2659,7 @@ public class AppRoot : MonoBehaviour
         // hide exactly what was hidden at save time.
         ResetObject();
 
-        StreamReader loadReader = new StreamReader(saveDir + "//" + stemp);
+        StreamReader loadReader = new StreamReader(saveDir + "//" + slotFile);
 
         // Check file first
 
@@ -2707,8 +2707,8 @@ public class AppRoot : MonoBehaviour
             // Each section opens with the name of a direct child of the root. This needs that
             // system's group to exist.
             catobj = mGORoot.transform.FindChild(line).gameObject;
-            tflag = LoadVisibleObj(loadReader, catobj);
-            if (tflag)
+            eof = LoadVisibleObj(loadReader, catobj);
+            if (eof)
             {
                 break;
             }
@@ -2731,7 +2731,7 @@ public class AppRoot : MonoBehaviour
     bool LoadVisibleObj(StreamReader sr, GameObject parentObj)
     {
         int i, j;
-        bool eof = false, tflag = false;
+        bool eof = false, found = false;
         string line;
         List<string> savedNameList = null;
 
@@ -2760,16 +2760,16 @@ public class AppRoot : MonoBehaviour
         {
             if (t.gameObject.renderer != null)
             {
-                tflag = false;
+                found = false;
                 for (i = 0; i < j; i++)
                 {
                     if (t.gameObject.name == savedNameList[i])
                     {
-                        tflag = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!tflag)
+                if (!found)
                 {
                     t.gameObject.SetActive(false);
                 }
@@ -2786,7 +2786,7 @@ public class AppRoot : MonoBehaviour
     void LoadTransObj(StreamReader sr)
     {
         int i, j;
-        bool tflag = false;
+        bool found = false;
         string line;
         List<string> savedNameList = null;
 
@@ -2812,16 +2812,16 @@ public class AppRoot : MonoBehaviour
         {
             if (t.gameObject.renderer != null)
             {
-                tflag = false;
+                found = false;
                 for (i = 0; i < j; i++)
                 {
                     if (t.gameObject.name == savedNameList[i])
                     {
-                        tflag = true;
+                        found = true;
                         break;
                     }
                 }
-                if (tflag)
+                if (found)
                 {
                     TransObjArr.Add(t.gameObject);
                     TransMatArr.Add(t.gameObject.renderer.material);
@@ -3255,7 +3255,7 @@ public class AppRoot : MonoBehaviour
     /// </summary>
     bool SetSystemQuiz(string systemName)
     {
-        bool tflag = false;
+        bool loading = false;
         if (mMuscleSystemLoad)
         {
             whichSystem = 1;
@@ -3301,7 +3301,7 @@ public class AppRoot : MonoBehaviour
 
         if (systemName == "Skeletal")
         {
-            tflag = false;
+            loading = false;
         }
         else if (systemName == "Muscular")
         {
@@ -3309,7 +3309,7 @@ public class AppRoot : MonoBehaviour
             mLoadIndex = 0;
             mMaxIndex = musclefilenames.Length;
             whichSystem = 1;
-            tflag = true;
+            loading = true;
         }
         else if (systemName == "Circulatory")
         {
@@ -3317,7 +3317,7 @@ public class AppRoot : MonoBehaviour
             mLoadIndex = 0;
             mMaxIndex = circufilenames.Length;
             whichSystem = 2;
-            tflag = true;
+            loading = true;
         }
         else if (systemName == "Nervous")
         {
@@ -3325,9 +3325,9 @@ public class AppRoot : MonoBehaviour
             mLoadIndex = 0;
             mMaxIndex = nervousfilenames.Length;
             whichSystem = 4;
-            tflag = true;
+            loading = true;
         }
-        return tflag;
+        return loading;
     }
 
     /// <summary>
@@ -3345,7 +3345,7 @@ public class AppRoot : MonoBehaviour
 
         GameObject catobj = null, skelobj = null;
         int i, j, cnt;
-        bool tflag = false;
+        bool found = false;
         List<string> restNameList = null;
 
         restNameList = new List<string>();
@@ -3441,17 +3441,17 @@ public class AppRoot : MonoBehaviour
             if (t.gameObject.renderer == null)  // parent object
             {
                 j = tNameList.Length;
-                tflag = false;
+                found = false;
                 for (i = 0; i < j; i++)
                 {
                     if (t.gameObject.name == tNameList[i])
                     {
-                        tflag = true;
+                        found = true;
                         break;
                     }
                 }
 
-                if (tflag)      // Save children name
+                if (found)      // Save children name
                 {
                     Transform[] trs2 = t.gameObject.GetComponentsInChildren<Transform>();
                     foreach (Transform t2 in trs2)
@@ -3471,16 +3471,16 @@ public class AppRoot : MonoBehaviour
         {
             if (t.gameObject.renderer != null)
             {
-                tflag = false;
+                found = false;
                 for (i = 0; i < j; i++)
                 {
                     if (t.gameObject.name == restNameList[i])
                     {
-                        tflag = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!tflag)     // Hide the object
+                if (!found)     // Hide the object
                 {
                     t.gameObject.SetActive(false);  // hide object
                 }
@@ -3494,16 +3494,16 @@ public class AppRoot : MonoBehaviour
             {
                 if (t.gameObject.renderer != null)
                 {
-                    tflag = false;
+                    found = false;
                     for (i = 0; i < j; i++)
                     {
                         if (t.gameObject.name == tHideList[i])
                         {
-                            tflag = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (tflag)      // Hide the object
+                    if (found)      // Hide the object
                     {
                         t.gameObject.SetActive(false);   // hide object
                     }
@@ -3518,16 +3518,16 @@ public class AppRoot : MonoBehaviour
                 {
                     if (t.gameObject.renderer != null)
                     {
-                        tflag = false;
+                        found = false;
                         for (i = 0; i < j; i++)
                         {
                             if (t.gameObject.name == tHideList[i])
                             {
-                                tflag = true;
+                                found = true;
                                 break;
                             }
                         }
-                        if (tflag)      // Hide the object
+                        if (found)      // Hide the object
                         {
                             t.gameObject.SetActive(false);   // hide object
                         }
@@ -3539,7 +3539,7 @@ public class AppRoot : MonoBehaviour
 
         cnt = 0;
         trs = catobj.GetComponentsInChildren<Transform>();
-        Bounds mRect = new Bounds(Vector3.zero, Vector3.zero);
+        Bounds regionBounds = new Bounds(Vector3.zero, Vector3.zero);
 
         // The bounding box starts at the first renderer's centre, not at the origin, so an empty
         // Bounds at (0,0,0) is not mixed in.
@@ -3549,11 +3549,11 @@ public class AppRoot : MonoBehaviour
             {
                 if (cnt == 0)
                 {
-                    mRect = new Bounds(t.gameObject.renderer.bounds.center, Vector3.zero);
+                    regionBounds = new Bounds(t.gameObject.renderer.bounds.center, Vector3.zero);
                 }
                 else
                 {
-                    mRect.Encapsulate(t.gameObject.renderer.bounds);
+                    regionBounds.Encapsulate(t.gameObject.renderer.bounds);
                 }
                 cnt++;
             }
@@ -3562,17 +3562,17 @@ public class AppRoot : MonoBehaviour
         // box size divided by 1.2 to leave a margin. For example, a box 400 pixels wide on a
         // 1200-pixel screen gives 3 / 1.2 = 2.5. The smaller of the width and height factors is
         // used, and z = -5 / factor, so a bigger on-screen box puts the camera further back.
-        Vector3 bMax = Camera.main.WorldToScreenPoint(new Vector3(mRect.min.x, mRect.min.y, 0));
-        Vector3 bMin = Camera.main.WorldToScreenPoint(new Vector3(mRect.max.x, mRect.max.y, 0));
-        float wHeight = Mathf.Abs(bMin.y - bMax.y);
-        float wWidth = Mathf.Abs(bMin.x - bMax.x);
+        Vector3 bMin = Camera.main.WorldToScreenPoint(new Vector3(regionBounds.min.x, regionBounds.min.y, 0));
+        Vector3 bMax = Camera.main.WorldToScreenPoint(new Vector3(regionBounds.max.x, regionBounds.max.y, 0));
+        float wHeight = Mathf.Abs(bMax.y - bMin.y);
+        float wWidth = Mathf.Abs(bMax.x - bMin.x);
         float defaultscale = Screen.width / wWidth;
         defaultscale /= 1.2f;
 
         float scale = Screen.height / wHeight;
         scale /= 1.2f;
         float distance = Mathf.Min(defaultscale, scale);
-        Vector3 nextpos = mRect.center;
+        Vector3 nextpos = regionBounds.center;
         nextpos.z = -5.0f / distance;
 
         mTransform.ResetAll();
@@ -4028,17 +4028,17 @@ public class AppRoot : MonoBehaviour
                 MatArray[cnt] = t.gameObject.renderer.material;
                 int j = TransObjArr.Count;
 
-                bool tflag = false;
+                bool faded = false;
 
                 for (i = 0; i < j; i++)
                 {
                     if (t.gameObject.name == TransObjArr[i].name)
                     {
-                        tflag = true;
+                        faded = true;
                         break;
                     }
                 }
-                if (tflag)
+                if (faded)
                 {
                     t.gameObject.renderer.material = TransSelectMat;
                 }
@@ -4093,17 +4093,17 @@ public class AppRoot : MonoBehaviour
                 MatArray[cnt] = t.gameObject.renderer.material;
                 int j = TransObjArr.Count;
 
-                bool tflag = false;
+                bool faded = false;
 
                 for (i = 0; i < j; i++)
                 {
                     if (t.gameObject.name == TransObjArr[i].name)
                     {
-                        tflag = true;
+                        faded = true;
                         break;
                     }
                 }
-                if (tflag)
+                if (faded)
                 {
                     t.gameObject.renderer.material = TransSelectMat;
                 }
@@ -4150,25 +4150,25 @@ public class AppRoot : MonoBehaviour
     void ShowObject()
     {
         int i, j;
-        int visibleCnt = 0, cnt = 0;
+        int transIndex = 0, cnt = 0;
         if (mSelectedObject != null)
         {
             mSelectedObject.SetActive(true);
             mSelectedObject.renderer.material = HighlightedMat;
 
             j = TransObjArr.Count;
-            bool tflag = false;
+            bool faded = false;
             for (i = 0; i < j; i++)
             {
                 if (mSelectedObject.name == TransObjArr[i].name)
                 {
-                    tflag = true;
-                    visibleCnt = i;
+                    faded = true;
+                    transIndex = i;
                     break;
                 }
             }
 
-            if (tflag)
+            if (faded)
             {
                 Material[] mats = mSelectedObject.renderer.materials;
                 for (i = 0; i < mats.Length; i++)
@@ -4176,13 +4176,13 @@ public class AppRoot : MonoBehaviour
                     mats[i] = HighlightedMat;
                     // Only the first stored material is kept per faded object, so every slot of a
                     // multi-material part gets back that one material.
-                    oldMats[i] = TransMatArr[visibleCnt];
+                    oldMats[i] = TransMatArr[transIndex];
                 }
                 mSelectedObject.renderer.materials = mats;
 
                 // Both lists are removed from at the same index so they stay paired.
-                TransObjArr.RemoveAt(visibleCnt);
-                TransMatArr.RemoveAt(visibleCnt);
+                TransObjArr.RemoveAt(transIndex);
+                TransMatArr.RemoveAt(transIndex);
             }
         }
 
@@ -4195,23 +4195,23 @@ public class AppRoot : MonoBehaviour
                 gobj.SetActive(true);
                 // Find the correct material
                 j = TransObjArr.Count;
-                bool tflag = false;
+                bool faded = false;
                 for (i = 0; i < j; i++)
                 {
                     if (gobj.name == TransObjArr[i].name)
                     {
-                        tflag = true;
-                        visibleCnt = i;
+                        faded = true;
+                        transIndex = i;
                         break;
                     }
                 }
 
-                if (tflag)
+                if (faded)
                 {
                     gobj.renderer.material = HighlightedMat;
-                    MatArray[cnt] = TransMatArr[visibleCnt];
-                    TransObjArr.RemoveAt(visibleCnt);
-                    TransMatArr.RemoveAt(visibleCnt);
+                    MatArray[cnt] = TransMatArr[transIndex];
+                    TransObjArr.RemoveAt(transIndex);
+                    TransMatArr.RemoveAt(transIndex);
                 }
 
                 cnt++;
@@ -4233,16 +4233,16 @@ public class AppRoot : MonoBehaviour
         {
             mSelectedObject.SetActive(true);
             j = TransObjArr.Count;
-            bool tflag = true;
+            bool notFaded = true;
             for (i = 0; i < j; i++)
             {
                 if (mSelectedObject.name == TransObjArr[i].name)
                 {
-                    tflag = false;
+                    notFaded = false;
                     break;
                 }
             }
-            if (tflag)
+            if (notFaded)
             {
                 TransObjArr.Add(mSelectedObject);
                 // oldMats[0] still holds the pre-fade material here. It is overwritten with
@@ -4267,16 +4267,16 @@ public class AppRoot : MonoBehaviour
             {
                 gobj.SetActive(true);
                 j = TransObjArr.Count;
-                bool tflag = true;
+                bool notFaded = true;
                 for (i = 0; i < j; i++)
                 {
                     if (gobj.name == TransObjArr[i].name)
                     {
-                        tflag = false;
+                        notFaded = false;
                         break;
                     }
                 }
-                if (tflag)
+                if (notFaded)
                 {
                     TransObjArr.Add(gobj);
                     TransMatArr.Add(MatArray[cnt]);
@@ -4410,7 +4410,7 @@ public class AppRoot : MonoBehaviour
         List<GameObject> curList = null;
         GameObject temgobj, curObj;
         List<Material> curList2 = null;
-        bool tflag = false;
+        bool found = false;
 
         curList = new List<GameObject>();
         curList2 = new List<Material>();
@@ -4422,7 +4422,7 @@ public class AppRoot : MonoBehaviour
         {
 
             temgobj = TransObjArr[i];
-            tflag = false;
+            found = false;
             // Walks up to the root, so parts at any depth under the system are found.
             while (true)
             {
@@ -4433,13 +4433,13 @@ public class AppRoot : MonoBehaviour
                 curObj = temgobj.transform.parent.gameObject;
                 if (curObj.name == sysname)
                 {
-                    tflag = true;
+                    found = true;
                     break;
                 }
                 temgobj = curObj;
             }
 
-            if (!tflag)
+            if (!found)
             {
                 curList.Add(TransObjArr[i]);
                 curList2.Add(TransMatArr[i]);
@@ -4854,19 +4854,19 @@ public class AppRoot : MonoBehaviour
                 else
                 {
                     int j2 = TransObjArr.Count;
-                    bool tflag = false;
+                    bool faded = false;
                     for (j = 0; j < j2; j++)
                     {
                         if (mSelectedObject.name == TransObjArr[j].name)
                         {
-                            tflag = true;
+                            faded = true;
                             break;
                         }
                     }
 
                     // A faded part gets the faded-highlight material so it stays see-through while
                     // selected.
-                    if (tflag)
+                    if (faded)
                     {
 
                         for (i = 0; i < mats.Length; i++)

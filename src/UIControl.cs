@@ -717,12 +717,12 @@ public class UIControl : MonoBehaviour
 			if(strarr[depth] == "Urogenital")
 			{
 				depth++;
-				string str11 = strarr[depth];
-				if(str11 == "Male")
+				string gender = strarr[depth];
+				if(gender == "Male")
 				{
 					approot.mGender = true;
 				}
-				if(str11 == "Female")
+				if(gender == "Female")
 				{
 					approot.mGender = false;
 				}
