@@ -390,8 +390,7 @@ public class AppRoot : MonoBehaviour
         // absent.
         for (i = 0; i < numofSlots; i++)
         {
-            string str = "empty" + i;
-            saveNames[i] = str;
+            saveNames[i] = "empty" + i;
         }
 
         string line = "empty";
@@ -1270,7 +1269,7 @@ public class AppRoot : MonoBehaviour
                 GUI.skin.box.normal.background = texBack;
                 GUI.Box(new Rect(50, boxheight + 5, Screen.width - 100, 30), GUIContent.none);
                 GUI.skin.box.normal.background = texFront;
-                GUI.Box(new Rect(50, boxheight + 5, (Screen.width - 100) * (float)((mLoadIndex / (double)(mMaxIndex * 10.0))), 30), GUIContent.none);
+                GUI.Box(new Rect(50, boxheight + 5, (Screen.width - 100) * (float)(mLoadIndex / (mMaxIndex * 10.0)), 30), GUIContent.none);
                 if (mMuscleLoaded)
                 {
                     EnableMuscleObject();
@@ -1291,7 +1290,7 @@ public class AppRoot : MonoBehaviour
                 GUI.skin.box.normal.background = texBack;
                 GUI.Box(new Rect(50, boxheight + 5, Screen.width - 100, 30), GUIContent.none);
                 GUI.skin.box.normal.background = texFront;
-                GUI.Box(new Rect(50, boxheight + 5, (Screen.width - 100) * (float)((mLoadIndex / (double)(mMaxIndex * 10.0))), 30), GUIContent.none);
+                GUI.Box(new Rect(50, boxheight + 5, (Screen.width - 100) * (float)(mLoadIndex / (mMaxIndex * 10.0)), 30), GUIContent.none);
                 LoadObjects();
                 mLoadIndex++;
                 if (mLoadIndex > (mMaxIndex * 10))
@@ -1457,7 +1456,7 @@ public class AppRoot : MonoBehaviour
                 GUI.skin.box.normal.background = texBack;
                 GUI.Box(new Rect(50, 45, Screen.width - 100, 30), GUIContent.none);
                 GUI.skin.box.normal.background = texFront;
-                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)((mLoadIndex / (double)(mMaxIndex * 10.0))), 30), GUIContent.none);
+                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)(mLoadIndex / (mMaxIndex * 10.0)), 30), GUIContent.none);
 
                 if (mMuscleLoaded)
                 {
@@ -1496,7 +1495,7 @@ public class AppRoot : MonoBehaviour
                 GUI.skin.box.normal.background = texBack;
                 GUI.Box(new Rect(50, 45, Screen.width - 100, 30), GUIContent.none);
                 GUI.skin.box.normal.background = texFront;
-                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)((mLoadIndex / (double)(mMaxIndex * 10.0))), 30), GUIContent.none);
+                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)(mLoadIndex / (mMaxIndex * 10.0)), 30), GUIContent.none);
                 LoadObjects();
                 mLoadIndex++;
                 if (mLoadIndex > (mMaxIndex * 10))
@@ -1613,7 +1612,7 @@ public class AppRoot : MonoBehaviour
                 GUI.skin.box.normal.background = texBack;
                 GUI.Box(new Rect(50, 45, Screen.width - 100, 30), GUIContent.none);
                 GUI.skin.box.normal.background = texFront;
-                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)((mLoadIndex / (double)(mMaxIndex * 10.0))), 30), GUIContent.none);
+                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)(mLoadIndex / (mMaxIndex * 10.0)), 30), GUIContent.none);
                 if (mMuscleLoaded)
                 {
                     EnableMuscleObject();
@@ -1635,7 +1634,7 @@ public class AppRoot : MonoBehaviour
                 GUI.skin.box.normal.background = texBack;
                 GUI.Box(new Rect(50, 45, Screen.width - 100, 30), GUIContent.none);
                 GUI.skin.box.normal.background = texFront;
-                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)((mLoadIndex / (double)(mMaxIndex * 10.0))), 30), GUIContent.none);
+                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)(mLoadIndex / (mMaxIndex * 10.0)), 30), GUIContent.none);
                 LoadObjects();
                 mLoadIndex++;
                 if (mLoadIndex > (mMaxIndex * 10))
@@ -1655,10 +1654,6 @@ public class AppRoot : MonoBehaviour
 
             int cnt, i;
             int vstart = 65;
-
-            GUIStyle quizLabelStyle = new GUIStyle(GUI.skin.label);
-            quizLabelStyle.alignment = TextAnchor.MiddleLeft;
-            quizLabelStyle.fontSize = 30;
 
             GUIStyle normalStyle4 = new GUIStyle(GUI.skin.label);
             normalStyle4.alignment = TextAnchor.MiddleLeft;
@@ -1703,8 +1698,7 @@ public class AppRoot : MonoBehaviour
                     // True means the system must be loaded first. StartQuiz is then called when
                     // the staged load below finishes. Skeletal is always present, so it starts at
                     // once.
-                    bool tflag = SetSystemQuiz(systemname[QuizSystemID]);
-                    if (!tflag)
+                    if (!SetSystemQuiz(systemname[QuizSystemID]))
                     {
                         StartQuiz(systemname[QuizSystemID]);
                     }
@@ -1783,7 +1777,7 @@ public class AppRoot : MonoBehaviour
                 GUI.skin.box.normal.background = texBack;
                 GUI.Box(new Rect(50, 45, Screen.width - 100, 30), GUIContent.none);
                 GUI.skin.box.normal.background = texFront;
-                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)((mLoadIndex / (double)(mMaxIndex * 10.0))), 30), GUIContent.none);
+                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)(mLoadIndex / (mMaxIndex * 10.0)), 30), GUIContent.none);
                 if (mMuscleLoaded)
                 {
                     EnableMuscleObject();
@@ -1805,7 +1799,7 @@ public class AppRoot : MonoBehaviour
                 GUI.skin.box.normal.background = texBack;
                 GUI.Box(new Rect(50, 45, Screen.width - 100, 30), GUIContent.none);
                 GUI.skin.box.normal.background = texFront;
-                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)((mLoadIndex / (double)(mMaxIndex * 10.0))), 30), GUIContent.none);
+                GUI.Box(new Rect(50, 45, (Screen.width - 100) * (float)(mLoadIndex / (mMaxIndex * 10.0)), 30), GUIContent.none);
                 LoadObjects();
                 mLoadIndex++;
                 if (mLoadIndex > (mMaxIndex * 10))
@@ -1861,19 +1855,6 @@ public class AppRoot : MonoBehaviour
             else
             {
                 normalStyle6.fontSize = 28;
-            }
-
-            GUIStyle normalStyle7 = new GUIStyle(GUI.skin.label);
-            normalStyle7.alignment = TextAnchor.MiddleCenter;
-            normalStyle7.normal.textColor = Color.blue;
-            normalStyle7.normal.background = texBack;
-            if (Screen.width < 850 || Screen.height < 850)
-            {
-                normalStyle7.fontSize = 25;
-            }
-            else
-            {
-                normalStyle7.fontSize = 30;
             }
 
             contentWidth = Screen.width - 20.0f;
@@ -1939,30 +1920,23 @@ public class AppRoot : MonoBehaviour
             GUIStyle langStyle = new GUIStyle(GUI.skin.label);
             langStyle.alignment = TextAnchor.MiddleLeft;
             langStyle.fontSize = 30;
-            GUIStyle langHeaderStyle = new GUIStyle(GUI.skin.label);
-            langHeaderStyle.alignment = TextAnchor.MiddleLeft;
-            langHeaderStyle.normal.textColor = Color.green;
-            langHeaderStyle.fontSize = 25;
             if (Screen.width > 1400 || Screen.height > 1400)
             {
                 dh = 100;
                 langStyle.fontSize = 50;
                 dv = 20;
-                langHeaderStyle.fontSize = 40;
             }
             else if (Screen.width > 850 || Screen.height > 850)
             {
                 dh = 60;
                 langStyle.fontSize = 35;
                 dv = 10;
-                langHeaderStyle.fontSize = 25;
             }
             else
             {
                 dh = 60;
                 langStyle.fontSize = 30;
                 dv = 10;
-                langHeaderStyle.fontSize = 25;
             }
 
             if (mLang == 0)
@@ -2231,7 +2205,7 @@ public class AppRoot : MonoBehaviour
     /// </summary>
     void CheckLoadSystems()
     {
-        int i, j, currsys;
+        int j, currsys;
         bool found = false;
         string slotFile, line;
 
@@ -2272,7 +2246,6 @@ public class AppRoot : MonoBehaviour
             return;
         }
 
-        i = 0;
         while (true)
         {
             line = loadReader.ReadLine();
@@ -2288,12 +2261,6 @@ public class AppRoot : MonoBehaviour
                 {
                     LoadSystemIDs.Add(1);
                 }
-                else
-                {
-                    // Counts saved systems that are already loaded; the count is not read
-                    // afterwards.
-                    i++;
-                }
             }
             if (line == "Circulatory")
             {
@@ -2301,10 +2268,6 @@ public class AppRoot : MonoBehaviour
                 if (!mCirSystemLoad)
                 {
                     LoadSystemIDs.Add(2);
-                }
-                else
-                {
-                    i++;
                 }
             }
             if (line == "Digestive")
@@ -2314,10 +2277,6 @@ public class AppRoot : MonoBehaviour
                 {
                     LoadSystemIDs.Add(3);
                 }
-                else
-                {
-                    i++;
-                }
             }
             if (line == "Nervous")
             {
@@ -2326,10 +2285,6 @@ public class AppRoot : MonoBehaviour
                 {
                     LoadSystemIDs.Add(4);
                 }
-                else
-                {
-                    i++;
-                }
             }
             if (line == "Respiratory")
             {
@@ -2337,10 +2292,6 @@ public class AppRoot : MonoBehaviour
                 if (!mResSystemLoad)
                 {
                     LoadSystemIDs.Add(6);
-                }
-                else
-                {
-                    i++;
                 }
             }
             if (line == "Urogenital")
@@ -3190,7 +3141,6 @@ public class AppRoot : MonoBehaviour
             }
             mSelectedObject.renderer.materials = mats;
 
-            cnt = 0;
             trs = mGORoot.GetComponentsInChildren<Transform>();
 
             // Fades everything else so the target stands out. Objects already faded are skipped,
@@ -3221,8 +3171,6 @@ public class AppRoot : MonoBehaviour
                         TransMatArr.Add(t.gameObject.renderer.material);
                         t.renderer.material = Transparency;
                     }
-
-                    cnt++;
                 }
             }
 
@@ -3708,11 +3656,9 @@ public class AppRoot : MonoBehaviour
     /// </summary>
     string getRealString(string testName)
     {
-        int len;
         char ch;
         string outputString = string.Empty;
 
-        len = testName.Length;
         ch = testName[testName.Length - 1];
         if (ch == 'L' || ch == 'R')
         {
@@ -4126,7 +4072,6 @@ public class AppRoot : MonoBehaviour
     /// </summary>
     void HideObject()
     {
-        int i = 0;
         if (mSelectedObject != null)
         {
             mSelectedObject.SetActive(false);
@@ -4134,11 +4079,9 @@ public class AppRoot : MonoBehaviour
 
         if (mSelectedObjectArray != null)
         {
-            i = 0;
             foreach (GameObject gobj in mSelectedObjectArray)
             {
                 gobj.SetActive(false);
-                i++;
             }
         }
     }
@@ -4406,7 +4349,7 @@ public class AppRoot : MonoBehaviour
     /// </summary>
     public void ClearTransObj(string sysname)
     {
-        int i, visibleCnt, cnt;
+        int i, cnt;
         List<GameObject> curList = null;
         GameObject temgobj, curObj;
         List<Material> curList2 = null;
@@ -4416,7 +4359,6 @@ public class AppRoot : MonoBehaviour
         curList2 = new List<Material>();
 
         cnt = TransObjArr.Count;
-        visibleCnt = 0;
 
         for (i = 0; i < cnt; i++)
         {
@@ -4443,7 +4385,6 @@ public class AppRoot : MonoBehaviour
             {
                 curList.Add(TransObjArr[i]);
                 curList2.Add(TransMatArr[i]);
-                visibleCnt++;
             }
         }
 
@@ -4488,8 +4429,7 @@ public class AppRoot : MonoBehaviour
         RaycastHit hit;
         if (Physics.Raycast(ray, out hit, 1000))
         {
-            GameObject gobj = hit.collider.gameObject;
-            SelectedObject = gobj;
+            SelectedObject = hit.collider.gameObject;
             return;
         }
 
@@ -4505,8 +4445,7 @@ public class AppRoot : MonoBehaviour
 
         if (Physics.Raycast(ray, out hit, 1000))
         {
-            GameObject gobj = hit.collider.gameObject;
-            SelectedObject = gobj;
+            SelectedObject = hit.collider.gameObject;
             return;
         }
 
@@ -4518,8 +4457,7 @@ public class AppRoot : MonoBehaviour
 
         if (Physics.Raycast(ray, out hit, 1000))
         {
-            GameObject gobj = hit.collider.gameObject;
-            SelectedObject = gobj;
+            SelectedObject = hit.collider.gameObject;
             return;
         }
 
@@ -4531,8 +4469,7 @@ public class AppRoot : MonoBehaviour
 
         if (Physics.Raycast(ray, out hit, 1000))
         {
-            GameObject gobj = hit.collider.gameObject;
-            SelectedObject = gobj;
+            SelectedObject = hit.collider.gameObject;
             return;
         }
 
@@ -4544,8 +4481,7 @@ public class AppRoot : MonoBehaviour
 
         if (Physics.Raycast(ray, out hit, 1000))
         {
-            GameObject gobj = hit.collider.gameObject;
-            SelectedObject = gobj;
+            SelectedObject = hit.collider.gameObject;
             return;
         }
 
@@ -4560,7 +4496,7 @@ public class AppRoot : MonoBehaviour
             return;
         }
         GameObject curobj;
-        int sysindex = (int)(mLoadIndex / 10);
+        int sysindex = mLoadIndex / 10;
 
         if (sysindex >= mMaxIndex)
         {
@@ -4594,7 +4530,7 @@ public class AppRoot : MonoBehaviour
             return;
         }
 
-        int sysindex = (int)(mLoadIndex / 10);
+        int sysindex = mLoadIndex / 10;
         if (sysindex >= mMaxIndex)
         {
             return;
@@ -4631,7 +4567,7 @@ public class AppRoot : MonoBehaviour
         }
 
         GameObject curobj;
-        int sysindex = (int)(mLoadIndex / 10);
+        int sysindex = mLoadIndex / 10;
         if (sysindex >= mMaxIndex)
         {
             return;
@@ -4913,8 +4849,7 @@ public class AppRoot : MonoBehaviour
     {
         scrollPosition = Vector2.zero;
 
-        string tstr = mTranslate.TranslateQuizName(testName, QuizSystemID, mLang);
-        mBoxTitle = tstr;
+        mBoxTitle = mTranslate.TranslateQuizName(testName, QuizSystemID, mLang);
         return mBoxTitle;
     }
 

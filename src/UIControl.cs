@@ -251,7 +251,6 @@ public class UIControl : MonoBehaviour
 
 		if(mshowLangBox)
 		{
-			int iconL = 70;
 			int Hgap = 100;
 			
 			GUIStyle labelStyle = new GUIStyle(GUI.skin.label);
@@ -260,37 +259,23 @@ public class UIControl : MonoBehaviour
 			Texture2D langTex;
 			
 			int iconH;
-			int borderW;
-			int ADW;
 			GUIStyle titleStyle = new GUIStyle(GUI.skin.box);
 
 			if(Screen.width > 2000 || Screen.height > 2000)
 			{
 				titleStyle.fontSize = 55;
-				ADW = 300;
-				iconH = 100;
-				borderW = 300;
 			}
 			else if(Screen.width > 1400 || Screen.height > 1400)
 			{
 				titleStyle.fontSize = 45;
-				ADW = 200;
-				iconH = 80;
-				borderW = 200;
 			}
 			else if(Screen.width > 850 || Screen.height > 850)
 			{
 				titleStyle.fontSize = 35;
-				ADW = 160;
-				iconH = 60;
-				borderW = 80;
 			}
 			else
 			{		
 				titleStyle.fontSize = 25;
-				ADW = 100;
-				iconH = 40;
-				borderW = 40;
 			}
 
 			titleStyle.normal.textColor = Color.white;
@@ -300,35 +285,26 @@ public class UIControl : MonoBehaviour
 			GUI.skin.box.normal.background = texBack;
 			GUI.Box(new Rect(0, 0, Screen.width, Screen.height), "Choose your language", titleStyle);
 			
-			GUIStyle labelStyle1 = new GUIStyle(GUI.skin.label);
-			labelStyle1.alignment = TextAnchor.MiddleLeft;
-			labelStyle1.normal.textColor = Color.green;
-			labelStyle1.fontSize = 25;
-
 			int Vgap;
 
-			// iconH is reused here as the gap between rows of the language list, replacing the
-			// dialog value set above.
+			// iconH is the gap between rows of the language list.
 			if(Screen.width > 1400 || Screen.height > 1400)
 			{
 				Vgap = 100;
 				labelStyle.fontSize = 50;
 				iconH = 20;
-				labelStyle1.fontSize = 40;
 			}
 			else if(Screen.width > 850 || Screen.height > 850)
 			{
 				Vgap = 60;
 				labelStyle.fontSize = 35;
 				iconH = 10;
-				labelStyle1.fontSize = 25;
 			}
 			else
 			{
 				Vgap = 60;
 				labelStyle.fontSize = 30;
 				iconH = 10;
-				labelStyle1.fontSize = 25;
 			}
 
 			if(approot.mLang ==0)
@@ -609,7 +585,6 @@ public class UIControl : MonoBehaviour
 	{
 		int ii;
 		int jj;
-		int kk;
 		int depth;
 		bool found = false;
 		List<int> whichSystemArr = null;
@@ -641,7 +616,6 @@ public class UIControl : MonoBehaviour
 		depth++;
 		if(strarr[depth] != "SystemLoaded")
 			return;
-		kk = 0;
 
 		//filled the load systems
 		while(true)
@@ -660,10 +634,6 @@ public class UIControl : MonoBehaviour
 				{
 					approot.LoadSystemIDs.Add(1);
 				}
-				else 
-				{
-					kk++;
-				}
 			}
 			if(strarr[depth] == "Circulatory")
 			{
@@ -671,10 +641,6 @@ public class UIControl : MonoBehaviour
 				if(!approot.mCirSystemLoad)
 				{
 					approot.LoadSystemIDs.Add(2);
-				}
-				else 
-				{
-					kk++;
 				}
 			}
 			if(strarr[depth] == "Digestive")
@@ -684,10 +650,6 @@ public class UIControl : MonoBehaviour
 				{
 					approot.LoadSystemIDs.Add(3);
 				}
-				else 
-				{
-					kk++;
-				}
 			}
 			if(strarr[depth] == "Nervous")
 			{
@@ -695,10 +657,6 @@ public class UIControl : MonoBehaviour
 				if(!approot.mNevSystemLoad)
 				{
 					approot.LoadSystemIDs.Add(4);
-				}
-				else 
-				{
-					kk++;
 				}
 			}
 
@@ -708,10 +666,6 @@ public class UIControl : MonoBehaviour
 				if(!approot.mResSystemLoad)
 				{
 					approot.LoadSystemIDs.Add(6);
-				}
-				else 
-				{
-					kk++;
 				}
 			}
 			if(strarr[depth] == "Urogenital")
@@ -1002,7 +956,6 @@ public class UIControl : MonoBehaviour
 		int ii;
 		int Total;
 		GameObject goObj;
-		bool found = false;
 
 		approot.ResetObject();
 
