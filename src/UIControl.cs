@@ -183,7 +183,7 @@ public class UIControl : MonoBehaviour
         {
 			int borderW;
 			int iconH;
-			int ADW;
+			int buttonW;
 			GUIStyle titleStyle = new GUIStyle(GUI.skin.box);
 			
 			// Sizes step with the larger screen side; the first test that matches wins, so
@@ -191,28 +191,28 @@ public class UIControl : MonoBehaviour
 			if(Screen.width > 2000 || Screen.height > 2000)
 			{
 				titleStyle.fontSize = 55;
-				ADW = 300;
+				buttonW = 300;
 				iconH = 100;
 				borderW = 300;
 			}
 			else if(Screen.width > 1400 || Screen.height > 1400)
 			{
 				titleStyle.fontSize = 45;
-				ADW = 200;
+				buttonW = 200;
 				iconH = 80;
 				borderW = 200;
 			}
 			else if(Screen.width > 850 || Screen.height > 850)
 			{
 				titleStyle.fontSize = 35;
-				ADW = 160;
+				buttonW = 160;
 				iconH = 60;
 				borderW = 80;
 			}
 			else
 			{		
 				titleStyle.fontSize = 25;
-				ADW = 100;
+				buttonW = 100;
 				iconH = 40;
 				borderW = 40;
 			}
@@ -228,7 +228,7 @@ public class UIControl : MonoBehaviour
 			// iconH is 40.
 			GUI.Box(new Rect(borderW, Screen.height/2 - iconH*4, Screen.width-2*borderW, iconH*8), "3D Human Anatomy app needs your support!\nCould you give us a kind review and rating?", titleStyle);
 			
-			if (GUI.Button(new Rect(Screen.width/2 - ADW - iconH, Screen.height/2 + iconH*2, ADW, iconH), mYESIcon, "label"))
+			if (GUI.Button(new Rect(Screen.width/2 - buttonW - iconH, Screen.height/2 + iconH*2, buttonW, iconH), mYESIcon, "label"))
 			{
 				// RATE 1 stops the prompt from ever showing again, because both triggers check
 				// RateStatus == 0.
@@ -241,7 +241,7 @@ public class UIControl : MonoBehaviour
 					Application.Quit();
 			}
 			
-			if (GUI.Button(new Rect(Screen.width/2 + iconH, Screen.height/2 + iconH*2, ADW, iconH), mNOIcon, "label"))
+			if (GUI.Button(new Rect(Screen.width/2 + iconH, Screen.height/2 + iconH*2, buttonW, iconH), mNOIcon, "label"))
 			{
 				mShowQuitBox = false;
 				if(mQuitAfterPrompt)
